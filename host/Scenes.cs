@@ -17,7 +17,9 @@ public static class Scenes
     {
         var vrs = new GameObject("VRS");
         vrs.AddComponent<VRS_C>();
-        vrs.AddComponent<REKLAMA>();
+        var ads = vrs.AddComponent<REKLAMA>();
+        ads.bannerID = "ca-app-pub-XXXXXXXXXXXXXXXX/banner";
+        ads.rewardedID = "ca-app-pub-XXXXXXXXXXXXXXXX/rewarded";
         var back = new GameObject("StartBack");
         back.AddComponent<SpriteRenderer>();
         var menu = MainCamera(0);

@@ -36,6 +36,7 @@ public class REKLAMA : MonoBehaviour
     void Start()
     {
         loadVideo();
+        StartKK();
     }
 
     private void RequestBanner()
