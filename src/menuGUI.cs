@@ -631,8 +631,8 @@ public class menuGUI : MonoBehaviour {
 		GUI.DrawTexture (rectB, TextureBACK);
 
 		// The close button sits at the same rect as the share button in menuScore. rectCl is
-		// shared, so CliCKSRECTAL's close handler also reacts to taps on the share button when
-		// butA >= 2.
+		// shared, so CliCKSRECTAL's close handler reacts to it only while the options are
+		// open.
 		rectCl = new Rect(rectB.x + BFX, rectB.yMax - (SLOW/Koef * 1.7f), SLOW, SLOW/Koef);
 		GUI.DrawTexture(rectCl, CLOSED);
 
@@ -670,7 +670,7 @@ public class menuGUI : MonoBehaviour {
 
 	private void CliCKSRECTAL(){
 
-		if (clickers (rectCl) && butA >= 2f) { //Если нажали
+		if (optionsM && clickers (rectCl) && butA >= 2f) { //Если нажали
 			optionsM = false;
 			LSD.wrSet(VRS.MusicEnam, VRS.SingleEnam, VRS.mmm, VRS.bM);
 			butA = 0f;
