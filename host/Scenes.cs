@@ -120,7 +120,7 @@ public static class Scenes
             Enemy("hole", "dirka", -1.025f, 1, 0.15f, left, right, Clip("dirkDead", 0.5f, "GaneOverHERO")),
             Enemy("banana", "banan", -0.85f, 0.4f, 0.3f, left, right),
             Enemy("fence", "zabor", -0.5f, 0.4f, 1, left, right),
-            Enemy("bat", "BATFLY", 0.6f, 0.6f, 0.4f, left, right),
+            Enemy("bat", "BATFLY", 0.3f, 0.6f, 0.4f, left, right),
             Enemy("magnetP", "magnet", -0.3f, 0.5f, 0.5f, left, right),
             Enemy("gasP", "gazz", -0.3f, 0.5f, 0.5f, left, right),
             Enemy("armourP", "bronik", -0.3f, 0.5f, 0.5f, left, right),
@@ -151,7 +151,7 @@ public static class Scenes
         Art(shop);
         var bonusTextures = new[] { shop.bonus0, shop.bonus1, shop.bonus2, shop.bonus3, shop.bonus4, shop.bonus5, shop.bonus6, shop.bonus7 };
         shop.listBonuses = bonusTextures.Select((t, i) => Offer(t, 100 + 50 * i)).ToList();
-        shop.imageSkinsList = Enumerable.Range(0, 6).Select(i => Offer(new Texture2D { name = "skin" + i }, i * 500)).ToList();
+        shop.imageSkinsList = Enumerable.Range(0, 6).Select(i => Offer(new Texture2D { name = "skin" + i }, i * 200)).ToList();
         shop.ListControlAnim = Enumerable.Range(0, 6).Select(i => Controller("hero_skin" + i,
             Clip("dead_", 1, "GaneOverHERO"), Clip("Coins", 0.3f, "smileOFF"))).ToList();
         hero.GetComponent<Animator>().runtimeAnimatorController = shop.ListControlAnim[0];
