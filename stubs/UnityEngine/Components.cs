@@ -124,7 +124,7 @@ namespace UnityEngine
     {
         const float Gravity = -9.81f, Touch = 0.01f;
         static readonly HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
-        static HashSet<(BoxCollider2D, BoxCollider2D)> overlaps = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+        static List<(BoxCollider2D, BoxCollider2D)> overlaps = new List<(BoxCollider2D, BoxCollider2D)>();
 
         internal static void Step(float dt)
         {
@@ -156,7 +156,7 @@ namespace UnityEngine
                 }
             }
 
-            var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+            var now = new List<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
