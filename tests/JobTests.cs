@@ -109,7 +109,11 @@ public class JobTests : Play
         game.Wait(10);
         float ground = Hero.transform.position.y;
         game.Tap();
+        var pil = GameObject.FindWithTag("pilHero");
+        Assert.True(pil.GetComponent<Animator>().GetBool("pilka"));
+        Assert.Equal(Hero.transform.position.x, pil.transform.position.x, 1);
         game.Wait(30);
+        Assert.Equal((false, -20f), (pil.GetComponent<Animator>().GetBool("pilka"), pil.transform.position.x));
         Assert.True(HeroSc.pikUP);
         Assert.True(Hero.transform.position.y > ground + 1);
         float tapped = Hero.transform.position.y;
@@ -181,6 +185,7 @@ public class JobTests : Play
         Get<CopPulya>("cop").tekTime = 10;
         Assert.True(PlayUntil(() => GameObject.Find("pulya(Clone)") is GameObject b && !b.GetComponent<SpriteRenderer>().enabled, 200, "pulya"));
         Assert.False(hero.gameOver);
+        Get<CopPulya>("cop").timeShot = 1000;
 
         Assert.True(PlayUntil(() => All("bagCoin(Clone)").Count() == 4, 400));
 
@@ -206,6 +211,7 @@ public class JobTests : Play
         Assert.True(PlayUntil(() => !hero.gazSC, 900));
         game.Wait(1);
         Assert.True(extinguisher.position.x > -3 && extinguisher.position.y < Hero.transform.position.y);
+        Assert.True(PlayUntil(() => extinguisher.position.x == GameObject.Find("LeftBorder").transform.position.x, 120));
 
         hero.timeGame = 40;
         enemies.randomTimeTimer = 0.5f;
@@ -218,6 +224,7 @@ public class JobTests : Play
     public void TheCopShootsEveryFewSecondsAndABulletKillsWithoutArmour()
     {
         StartRun();
+        Enemies.randomTimeEnemy = 1000;
         Assert.True(PlayUntil(() => GameObject.Find("pulya(Clone)"), 4000));
         Assert.InRange(Get<CopPulya>("cop").timeShot, 0.4f, 0.9f);
         Assert.True(PlayUntil(() => !GameObject.Find("pulya(Clone)"), 300));
@@ -329,6 +336,8 @@ public class JobTests : Play
         Assert.Empty(games.achievements);
         Assert.True(PlayUntil(() => VRS.sumCat == 100, 1500));
         Assert.Equal(100, games.achievements["ACHIEVEMENT_CATS100_ID_PLACEHOLDER"]);
+        game.Wait(40);
+        Assert.DoesNotContain(All("cat"), c => c.GetComponent<Animator>().GetBool("go"));
 
         PlayToGameOver("dirka", "banan", "zabor");
         Assert.Equal((long)VRS.bM, games.scores["LEADERBOARD_ID_PLACEHOLDER"]);

@@ -77,7 +77,7 @@ public abstract class Play : IDisposable
         {
             float x = Hero.transform.position.x;
             bool ahead = new[] { "hole", "banana", "fence" }.Select(GameObject.Find).Any(o =>
-                o.GetComponent<moveObl>().enabled && !let.Contains(o.tag) && o.transform.position.x > x + 0.5f && o.transform.position.x < x + 1.2f);
+                o.GetComponent<moveObl>().enabled && !let.Contains(o.tag) && o.transform.position.x > x + 0.6f && o.transform.position.x < x + 2.8f);
             var bullet = GameObject.Find("pulya(Clone)");
             bool shot = bullet != null && !let.Contains("pulya") && bullet.transform.position.y < Hero.transform.position.y + 0.5f
                 && bullet.transform.position.x > x - 3f && bullet.transform.position.x < x - 2f;
