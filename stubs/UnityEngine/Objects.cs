@@ -29,7 +29,6 @@ namespace UnityEngine
             EngineLoop.Instantiate((GameObject)original, position, rotation);
 
         internal Object Copy() => (Object)MemberwiseClone();
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
