@@ -129,12 +129,8 @@ public static class Scenes
         };
         enemies.ENEMYOBJ[3].GetComponent<moveObl>().MESHOK = bag;
         enemies.carLIST = new List<GameObject> { Car("car1", left, right), Car("car2", left, right) };
-        var walker = Make("zombie1", -13, -0.4f, "zombie");
-        Mover(walker, left, right, false).enabled = false;
+        var walker = Enemy("zombie1", "zombie", -0.4f, 0.5f, 1.2f, left, right);
         walker.AddComponent<zombie>();
-        walker.AddComponent<Animator>();
-        Sprite(walker, true);
-        Box(walker, 0.5f, 1.2f, true);
         enemies.zombieLIST = new List<GameObject> { walker };
         var shadow = Make("zombieShadow", -13, -1);
         var shadowSc = shadow.AddComponent<shadowsSelf>();
