@@ -553,8 +553,7 @@ public class heroSC : MonoBehaviour
 	void PilkaHERO()
 	{
 
-		// The z coordinate is taken from the hero's y.
-		GameObject.FindWithTag("pilHero").transform.position = new Vector3(transform.position.x + posPilx, transform.position.y + posPilY, transform.position.y);
+		GameObject.FindWithTag("pilHero").transform.position = new Vector3(transform.position.x + posPilx, transform.position.y + posPilY, transform.position.z);
 		GameObject.FindWithTag("pilHero").GetComponent<Animator> ().SetBool ("pilka", true);
 	}
 

@@ -464,12 +464,11 @@ public class menuGUI : MonoBehaviour {
 
 
 
-		// wrM is set back to false right after the write, so these saves run on every OnGUI call
-		// while the game-over screen is shown, not just once.
+		// wrM is set right after the write, so these saves run once per game-over screen.
 		if (wrM == false) {
 			LSD.wrSHS ();
 			LSD.wrSet(VRS.MusicEnam, VRS.SingleEnam, HEROsc.coinsSumm, totM);
-			wrM = false;
+			wrM = true;
 		}
 		float Koef = 3f;
 

@@ -118,6 +118,7 @@ public class JobTests : Play
         Assert.True(Hero.transform.position.y > ground + 1);
         float tapped = Hero.transform.position.y;
         game.Tap();
+        Assert.Equal(Hero.transform.position.z, pil.transform.position.z);
         float top = tapped;
         Assert.True(PlayUntil(() => { top = System.Math.Max(top, Hero.transform.position.y); return !HeroSc.pikUP; }, 200, "dirka", "banan", "zabor"));
         Assert.InRange(top, tapped + HeroSc.Ydoub - 0.1f, tapped + HeroSc.Ydoub + 0.1f);
@@ -246,8 +247,10 @@ public class JobTests : Play
         string run = HeroSc.metres.ToString("0") + "M";
         Assert.Equal(new[] { coins.ToString(), run, run }, game.Labels.Take(3));
         Assert.Equal(coins.ToString(), File.ReadAllLines(Path.Combine(saves, "SET.ttt"))[2]);
+        File.Delete(Path.Combine(saves, "SET.ttt"));
 
         game.Wait(120);
+        Assert.False(File.Exists(Path.Combine(saves, "SET.ttt")));
         game.Click("SHARE");
         Assert.Equal(coins + 10, HeroSc.coinsSumm);
         Assert.Contains("[android] com.kaypee.oshook.Bridge.shareIntent(I ran " + run, log.ToString());
