@@ -51,7 +51,7 @@ public class JobTests : Play
         game.Click("CLOSED");
         game.Wait(1);
         Assert.DoesNotContain("TextureBACK", game.Textures);
-        Assert.Equal(new[] { "False", "False", "0", "0" }, File.ReadAllLines(Path.Combine(saves, "SET.ttt")));
+        Assert.Equal(new[] { "False", "False", "0", "0" }, Read("SET.ttt"));
         game.Click("OFFM2");
         Assert.True(Menu.MUSA.isPlaying);
     }
@@ -68,10 +68,10 @@ public class JobTests : Play
         Assert.Equal("hero_skin3", Get<Animator>("hero").runtimeAnimatorController.name);
 
         PlayToGameOver("dirka", "banan", "zabor");
-        var set = File.ReadAllLines(Path.Combine(saves, "SET.ttt"));
+        var set = Read("SET.ttt");
         Assert.Equal(new[] { "True", "False", HeroSc.coinsSumm.ToString() }, set.Take(3));
         Assert.Equal(33.5f, float.Parse(set[3]));
-        var shs = File.ReadAllLines(Path.Combine(saves, "SHS.ttt"));
+        var shs = Read("SHS.ttt");
         Assert.Equal(("True", "3", VRS.sumCat.ToString()), (shs[2], shs[8], shs[17]));
         Assert.True(VRS.sumCat > 4);
     }
@@ -246,7 +246,7 @@ public class JobTests : Play
         int coins = HeroSc.coinsSumm;
         string run = HeroSc.metres.ToString("0") + "M";
         Assert.Equal(new[] { coins.ToString(), run, run }, game.Labels.Take(3));
-        Assert.Equal(coins.ToString(), File.ReadAllLines(Path.Combine(saves, "SET.ttt"))[2]);
+        Assert.Equal(coins.ToString(), Read("SET.ttt")[2]);
         File.Delete(Path.Combine(saves, "SET.ttt"));
 
         game.Wait(120);
@@ -308,7 +308,7 @@ public class JobTests : Play
         game.Wait(70);
         game.Click("butBay");
         Assert.Equal((true, coins - 100), (VRS.b0, HeroSc.coinsSumm));
-        Assert.Equal("True", File.ReadAllLines(Path.Combine(saves, "SHS.ttt"))[0]);
+        Assert.Equal("True", Read("SHS.ttt")[0]);
         game.Wait(70);
         game.Click("bonus0");
         game.Click("bonus7");
@@ -323,7 +323,7 @@ public class JobTests : Play
         game.Click("skin1");
         Assert.Equal((true, 1, coins - 300), (VRS.s1, VRS.skinNumer, HeroSc.coinsSumm));
         Assert.Equal("hero_skin1", Get<Animator>("hero").runtimeAnimatorController.name);
-        Assert.Equal("1", File.ReadAllLines(Path.Combine(saves, "SHS.ttt"))[8]);
+        Assert.Equal("1", Read("SHS.ttt")[8]);
         game.Click("butExit");
         game.Wait(1);
         Assert.Contains("BatReplay", game.Textures);

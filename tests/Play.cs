@@ -65,7 +65,7 @@ public abstract class Play : IDisposable
     protected static enemysSC Enemies => Get<enemysSC>("enemies");
     protected static IEnumerable<GameObject> All(string name) => EngineLoop.objects.Where(o => o.name == name).ToList();
     protected static bool Moving(string name) => Get<moveObl>(name).enabled;
-    protected string Read(string file) => File.ReadAllText(Path.Combine(saves, file));
+    protected string[] Read(string file) => File.ReadAllLines(Path.Combine(saves, file));
 
     /// <summary>
     /// Plays frames until done or the frames run out, jumping each obstacle and bullet on the way
