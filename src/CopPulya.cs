@@ -152,15 +152,15 @@ public class CopPulya : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Force is applied once, while pikUP is false. The jump ends when Y is back at or below the
-	/// start height YP.
+	/// Force is applied once, while pikUP is false. The jump ends on landing on the ground, or
+	/// when Y is back at or below the start height YP on a later frame.
 	/// </summary>
 	void JUMP(float alter, float speedJump){
 		if (pikUP == false) {
 			GetComponent<Rigidbody2D>().AddForce(transform.up*speedUp);
 			pikUP = true;
 		} 
-		if (pikUP == true) {
+		else if (pikUP == true) {
 			if (transform.position.y <= YP) {
 				pikUP = false;
 				jumpTAP=false;
@@ -186,6 +186,8 @@ public class CopPulya : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D coll) {
 		if (coll.collider.tag=="ground") {
 			pikUP = false;
+			jumpTAP = false;
+			animPil = false;
 		}
 	}
 

@@ -213,11 +213,13 @@ public class enemysSC : MonoBehaviour
         if (thisObject.transform.position.x > LEFTBORDER.transform.position.x + 1f)
         {
             numberOBJ++;
-            if (numberOBJ > ENEMYOBJ.Count - 1)
+            if (numberOBJ > maxNum - 1)
             {
-                numberOBJ = 0;
+                numberOBJ = minNum;
             }
             thisObject = GameObject.Find(ENEMYOBJ[numberOBJ].name);
+            if (thisObject.transform.position.x > LEFTBORDER.transform.position.x + 1f)
+                return;
         }
 
         thisObject.GetComponent<moveObl>().enabled = true;

@@ -675,17 +675,17 @@ public class menuGUI : MonoBehaviour {
 			butA = 0f;
 		}
 
-		// The toggles are ignored while the shop is visible, because their last-drawn rects would
-		// otherwise still catch taps under the shop UI.
-		if (clickers (rectOFM) && shopVis == false) { //Если нажали
+		// The toggles act only while the options are open and the shop is not visible, because
+		// their last-drawn rects would otherwise still catch taps once the panel is gone.
+		if (optionsM && clickers (rectOFM) && shopVis == false) { //Если нажали
 			VRS.MusicEnam = !VRS.MusicEnam;
 			LSD.wrSet(VRS.MusicEnam, VRS.SingleEnam, VRS.mmm, VRS.bM);
 		}
-		if (clickers (rectOFZ) && shopVis == false) { //Если нажали
+		if (optionsM && clickers (rectOFZ) && shopVis == false) { //Если нажали
 			VRS.SingleEnam = !VRS.SingleEnam;
 			LSD.wrSet(VRS.MusicEnam, VRS.SingleEnam, VRS.mmm, VRS.bM);
 		}
-		if (clickers (rectMAGAZ) && shopVis == false) { //Если нажали
+		if (optionsM && clickers (rectMAGAZ) && shopVis == false) { //Если нажали
 			Purchaser cPur = gameObject.GetComponent<Purchaser>();
 			cPur.BuyNonConsumable ();
 		}

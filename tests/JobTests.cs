@@ -53,7 +53,7 @@ public class JobTests : Play
         Assert.DoesNotContain("TextureBACK", game.Textures);
         Assert.Equal(new[] { "False", "False", "0", "0" }, Read("SET.ttt"));
         game.Click("OFFM2");
-        Assert.True(Menu.MUSA.isPlaying);
+        Assert.False(Menu.MUSA.isPlaying || VRS.MusicEnam);
     }
 
     [Fact]
@@ -130,14 +130,18 @@ public class JobTests : Play
     {
         Save(0, 0, ("b3", 1));
         StartRun();
-        float copY = Hero.transform.position.y, copTop = copY;
+        float copY = Hero.transform.position.y;
+        var cop = GameObject.Find("cop").transform;
+        Assert.True(PlayUntil(() => cop.position.y > copY + 0.5f, 3000));
+        Assert.True(Get<Animator>("cop").GetBool("CopUP"));
+        Assert.True(PlayUntil(() => cop.position.y < copY + 0.01f, 120));
+        Assert.False(PlayUntil(() => cop.position.y > copY + 0.01f, 10), "one hop an obstacle");
         var shadow = Get<SpriteRenderer>("zombieShadow");
         bool shadowShown = false;
         Assert.True(PlayUntil(() =>
         {
-            copTop = System.Math.Max(copTop, GameObject.Find("cop").transform.position.y);
             shadowShown |= Moving("zombie1") && shadow.enabled;
-            return copTop > copY + 0.5f && (Moving("car1") || Moving("car2")) && shadowShown;
+            return (Moving("car1") || Moving("car2")) && shadowShown;
         }, 3000));
         Assert.False(HeroSc.gameOver);
 

@@ -94,7 +94,8 @@ public class RuleTests : Play
     {
         StartRun();
         var enemies = Enemies;
-        enemies.randomTimeEnemy = 1000;
+        enemies.randomTimeEnemy = 0;
+        enemies.timIntervalENEMYmin = enemies.timIntervalENEMYmax = 0.3f;
         enemies.randomTimeBat = enemies.randomTimeBronik = enemies.randomTimeMagnit = enemies.randomTimeOGNETUH = 0.1f;
         enemies.randomTimeTimer = enemies.randomTimeTeleport = enemies.randomTimeZombie = 0.1f;
         HeroSc.timeGame = 40;
