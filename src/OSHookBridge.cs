@@ -6,7 +6,7 @@ class OSHookBridge
     {
         // The Java class is resolved at runtime, so this works only in an Android build that
         // includes the plugin.
-        AndroidJavaClass OsHook = new AndroidJavaClass("com.kaypee.oshook.Bridge");
+        using AndroidJavaClass OsHook = new AndroidJavaClass("com.kaypee.oshook.Bridge");
         OsHook.CallStatic("shareIntent", text);
     }
 }

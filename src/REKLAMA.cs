@@ -88,7 +88,7 @@ public class REKLAMA : MonoBehaviour
     public void HandlerOnAdLoaded(object sender, EventArgs args)
     {
         loadR = true;
-        rewardedLoaded = true;
+        rewardedLoaded = rewardView != null && rewardView.IsLoaded();
         testSTR = "ad loaded";
 
     }

@@ -151,7 +151,7 @@ public class heroSC : MonoBehaviour
 								animPil = false;
 								jumpUPDouble = false;
 						} else {
-							transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+							transform.rotation = Quaternion.identity;
 						}
 				}
 	}
@@ -416,9 +416,9 @@ public class heroSC : MonoBehaviour
 					 
 						 GetComponent<BoxCollider2D>().offset = new Vector2 (-0.2f, -0.0f);
 						if (VRS.SingleEnam) {
-								ZVUKS = (AudioClip)Resources.Load ("gaz_02");
-								AUSH.clip = ZVUKS;
 								if (!AUSH.isPlaying) {
+										ZVUKS = (AudioClip)Resources.Load ("gaz_02");
+										AUSH.clip = ZVUKS;
 										AUSH.Play ();
 								}
 						}

@@ -88,7 +88,7 @@ public class loadSet : MonoBehaviour {
 		// keep their current values.
 		if (File.Exists (pathSET))
 				{
-						StreamReader setgame = new StreamReader (pathSET);
+						using StreamReader setgame = new StreamReader (pathSET);
 						while ((line = setgame.ReadLine ()) != null) {
 								// Parsing uses the current culture, as does ToString on save.
 								if (nom == 3) {				VRS.bM = float.Parse (line); }
@@ -108,7 +108,7 @@ public class loadSet : MonoBehaviour {
 		string pathSHS = Application.persistentDataPath + "/SHS.ttt";
 		if (File.Exists (pathSHS)) 
 				{
-						StreamReader afterGame = new StreamReader (pathSHS);
+						using StreamReader afterGame = new StreamReader (pathSHS);
 						// Lines past index 21 are counted but ignored, and a shorter file sets
 						// only the values it has.
 						while ((line = afterGame.ReadLine()) != null) {

@@ -508,7 +508,7 @@ public class moveObl : MonoBehaviour
         {
             if (HEROsc.wester)
             {
-                if (!GetComponent<SpriteRenderer>().sprite != westS)
+                if (GetComponent<SpriteRenderer>().sprite != westS)
                 {
                     GetComponent<SpriteRenderer>().sprite = westS;
                     if (GetComponent<Animator>())

@@ -108,6 +108,10 @@ public class randomObject : MonoBehaviour
             listLAMPS[6].GetComponent<SpriteRenderer>().enabled = false;
             listLAMPS[7].GetComponent<SpriteRenderer>().enabled = true;
             listLAMPS[8].GetComponent<SpriteRenderer>().enabled = false;
+            if (listLAMPS.Count > 9)
+            {
+                listLAMPS[9].GetComponent<SpriteRenderer>().enabled = false;
+            }
             ///////
             if (RR > RR2)
             {

@@ -32,12 +32,14 @@ namespace UnityEngine
         public static void ShowAchievementsUI() => Active.ShowAchievementsUI();
     }
 
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         readonly string className;
         public AndroidJavaClass(string className) => this.className = className;
 
         public void CallStatic(string methodName, params object[] args) =>
             Console.WriteLine("[android] " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+
+        public void Dispose() { }
     }
 }
