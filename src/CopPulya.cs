@@ -160,7 +160,7 @@ public class CopPulya : MonoBehaviour {
 			GetComponent<Rigidbody2D>().AddForce(transform.up*speedUp);
 			pikUP = true;
 		} 
-		else if (pikUP == true) {
+		else {
 			if (transform.position.y <= YP) {
 				pikUP = false;
 				jumpTAP=false;
