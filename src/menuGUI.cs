@@ -533,7 +533,7 @@ public class menuGUI : MonoBehaviour {
 		yPosCoins = rectOpT.y - (ReSpace * 2);
 
 		wPosCoins = rectOpT.width;
-		Rect rectСoins = new Rect (rectOpT.x - (ReSpace * 1.5f), rectOpT.y - (ReSpace * 2), rectOpT.width, ReSpace*3);
+		Rect rectCoins = new Rect (rectOpT.x - (ReSpace * 1.5f), rectOpT.y - (ReSpace * 2), rectOpT.width, ReSpace*3);
 		GUIStyle style = new GUIStyle();
 		style.fontSize = (int)(ReSpace * 1.2f);
 
@@ -542,10 +542,10 @@ public class menuGUI : MonoBehaviour {
 		style.alignment = TextAnchor.UpperRight;
 		style.font=FONTTEXT;
 		style.normal.textColor = new Color (1.0f, 1.0f, 0.0f, 1.0f);
-		GUI.Label(rectСoins, miniCoins(), style);
+		GUI.Label(rectCoins, miniCoins(), style);
 		float widthC = Screen.width/100 * 12;
-		float xmCoins = rectСoins.width/100 * 30;
-		Rect rectCoinsGui = new Rect( rectСoins.xMax + xmCoins/3, rectСoins.y  + widthC/20 , style.fontSize, style.fontSize );
+		float xmCoins = rectCoins.width/100 * 30;
+		Rect rectCoinsGui = new Rect( rectCoins.xMax + xmCoins/3, rectCoins.y  + widthC/20 , style.fontSize, style.fontSize );
 		GUI.DrawTexture (rectCoinsGui, CoinsGUI);
 
 
