@@ -294,7 +294,7 @@ public class menuGUI : MonoBehaviour {
 	private void FPSrender(){
 		// The integer divisions truncate before the cast. For example, with w = 1080, w/100 is 10,
 		// so fpsS is 50 and not 54. All the HUD sizes below are rounded down in the same way.
-		Rect fps = new Rect( (float)(w/2), (float)(h/10), (float)(w/2), (float)(h*2/100));
+		Rect fps = new Rect( w/2, h/10, w/2, h*2/100);
 		style.alignment = TextAnchor.UpperRight;
 		style.fontSize = h * 2/40;
 		style.normal.textColor = new Color (1.0f, 1.0f, 0.0f, 1.0f);
@@ -305,19 +305,19 @@ public class menuGUI : MonoBehaviour {
 			float fpsS = w/100 * 5;
 			float fpsR = w/100 * 0.5f;
 			float fpsSp = w/100 * 25;		
-			Rect fpsCoins = new Rect ( fpsR, fpsS, fpsS*3, (float)(h * 2 / 100));
+			Rect fpsCoins = new Rect ( fpsR, fpsS, fpsS*3, h * 2 / 100);
 			GUI.Label (fpsCoins, miniCoins(), style);
 			float xm = fpsCoins.xMax/100 * 5;
 			Rect rectCoinsGui = new Rect( fpsCoins.xMax + xm, fpsS + fpsSp/40 , style.fontSize, style.fontSize );
 			GUI.DrawTexture (rectCoinsGui, CoinsGUI);
 
-			Rect fpsMetr = new Rect ( fpsR, fpsS - (fpsS/1.15f), fpsS*3, (float)(h * 2 / 100));
+			Rect fpsMetr = new Rect ( fpsR, fpsS - (fpsS/1.15f), fpsS*3, h * 2 / 100);
 			string mMetr = string.Format("{0:0}", HEROsc.metres);
 			style.normal.textColor = new Color (0.6f, 0.6f, 0.6f, 1.0f);
 			GUI.Label (fpsMetr, mMetr, style);
 			float fpsStan = w/100 * 4.5f;
 			style.alignment = TextAnchor.UpperLeft;
-			Rect fpsDE = new Rect ( rectCoinsGui.x, fpsS - (fpsS/1.15f), fpsS*3, (float)(h * 2 / 100));
+			Rect fpsDE = new Rect ( rectCoinsGui.x, fpsS - (fpsS/1.15f), fpsS*3, h * 2 / 100);
 			GUI.Label (fpsDE, "M", style);
 
 			float widthB = w/100 * 11;
@@ -333,7 +333,7 @@ public class menuGUI : MonoBehaviour {
 				// Setting timeScale to 0 freezes Time.deltaTime, so morganie's countdown also
 				// stops while paused. It is restored to 1 only by RestartLevel, not on resume.
 				Time.timeScale = 0f;
-				GUI.DrawTexture (new Rect(0,0,(float)Screen.width, (float)Screen.height), Podlogka);
+				GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), Podlogka);
 				Rect rectPa = new Rect(Screen.width/2 - heightB *3.5f, Screen.height/2 - heightB*7.5f/3f, heightB *3.5f *2f, heightB*3.5f/2f);
 				GUI.DrawTexture (rectPa, ButPauseOFF);
 				Rect rectPlay = new Rect(Screen.width/2 - heightB * 2, Screen.height/2 + heightB*1.5f/3f,  heightB *4, heightB*4);
@@ -402,7 +402,7 @@ public class menuGUI : MonoBehaviour {
 		
 		// This is the height as a percentage of the width for the start bar. A 300 px wide bar is
 		// about 88.6 px tall.
-		aspPX = (float)(29.52f);
+		aspPX = 29.52f;
 
 		float Xstart = Screen.width/2 -  Xsp; //Позиция полоски относительно центра экрана
 		float widthSP = Screen.width/3.5f;

@@ -363,7 +363,7 @@ public class moveObl : MonoBehaviour
     {
         // The bag spawns at a fixed offset from this object.
         Vector3 pos = new Vector3(transform.position.x + 1.69f, transform.position.y - 1.7f, transform.position.z);
-        GameObject obl = (GameObject)Instantiate(MESHOK, pos, transform.rotation);
+        Instantiate(MESHOK, pos, transform.rotation);
     }
     void meshokDown()
     {

@@ -29,7 +29,7 @@ public class startR : MonoBehaviour {
 		Cop = GameObject.Find ("cop");
 
 		// Keeps the screen on during play.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update () {
