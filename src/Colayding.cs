@@ -121,15 +121,13 @@ public class Colayding : MonoBehaviour {
 			GetComponent<heroSC> ().magnitSC = true;
 			// Picking up a power-up again resets its timer to 0, which restarts the full duration.
 			GetComponent<heroSC> ().magnetoTekTime = 0;
-			Vector3 LH=new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
-			other.transform.position = LH;
+			other.transform.position = new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
 		}
 		if (other.tag == "gazz") {    
 			GetComponent<Animator> ().SetBool ("gaz", true);
 			GetComponent<heroSC> ().gazSC = true;
 			GetComponent<heroSC> ().GazTekTime = 0;
-			Vector3 LH=new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
-			other.transform.position = LH;
+			other.transform.position = new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
 			GameObject.Find("speedUpPreff").SetActive(true);
 			VRS.sumOgneGo++;
 			if (VRS.sumOgneGo == 100) {
@@ -140,14 +138,12 @@ public class Colayding : MonoBehaviour {
 			Debug.Log ("NAmecollBron = " + other.name);
 			GetComponent<heroSC> ().bronik = true;
 			GetComponent<heroSC> ().BronikTekTime = 0;
-			Vector3 LH=new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
-			other.transform.position = LH;
+			other.transform.position = new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
 		}
 		if (other.tag == "timerP") {    
 			GetComponent<heroSC> ().timerPP = true;
 			GetComponent<heroSC> ().TimerPPTekTime = 0;
-			Vector3 LH=new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
-			other.transform.position = LH;
+			other.transform.position = new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
 		}
 
 
@@ -174,8 +170,7 @@ public class Colayding : MonoBehaviour {
 			} else {
 				GetComponent<heroSC> ().wester = false;
 			}
-			Vector3 LH=new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
-			other.transform.position = LH;
+			other.transform.position = new Vector3 (other.GetComponent<moveObl> ().LeftB.transform.position.x, other.transform.position.y, other.GetComponent<moveObl> ().LeftB.transform.position.z);
 			fonWEN = true;
 
 		}
@@ -213,8 +208,7 @@ public class Colayding : MonoBehaviour {
 			}
 			if (fonT < fonMax) {
 				fonT += 1 * Time.deltaTime;
-				float NEA= FONW.GetComponent <SpriteRenderer>().color.a-fonT;
-				FONW.GetComponent <SpriteRenderer>().color=new Color(FONW.GetComponent <SpriteRenderer>().color.r, FONW.GetComponent <SpriteRenderer>().color.g, FONW.GetComponent <SpriteRenderer>().color.b, NEA);
+				FONW.GetComponent <SpriteRenderer>().color=new Color(FONW.GetComponent <SpriteRenderer>().color.r, FONW.GetComponent <SpriteRenderer>().color.g, FONW.GetComponent <SpriteRenderer>().color.b, FONW.GetComponent <SpriteRenderer>().color.a-fonT);
 			} else {
 				fonWEN = false;
 				fonT = 0;

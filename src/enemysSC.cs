@@ -253,8 +253,7 @@ public class enemysSC : MonoBehaviour
         timeCoinsType = timeCoinsType / 10;
         timeCoins = timeCoinsType;
 
-        int intSet = 1;
-        intSet = Random.Range(0, 3);
+        int intSet = Random.Range(0, 3);
         switch (intSet)
         {
             case 0:

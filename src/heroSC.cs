@@ -354,8 +354,7 @@ public class heroSC : MonoBehaviour
 	
 	void gazDown ()
 	{
-		GameObject gasU = GameObject.Find ("gaz_downP");
-		gasU.transform.position = transform.position;
+		GameObject.Find ("gaz_downP").transform.position = transform.position;
 	}
 	void smoke ()
 	{

@@ -324,8 +324,7 @@ public class menuGUI : MonoBehaviour {
 			float heightB = h/100 * 5;
 
 			if (HEROsc.selfPAUSE == 1) {
-				Rect rectPauserL = new Rect (Screen.width - heightB * 4, heightB, heightB *3, heightB*3);
-				rectPauser = rectPauserL;
+				rectPauser = new Rect (Screen.width - heightB * 4, heightB, heightB *3, heightB*3);
 				GUI.DrawTexture (rectPauser, ButPause);
 			}
 			if(HEROsc.selfPAUSE == 0){
@@ -359,9 +358,7 @@ public class menuGUI : MonoBehaviour {
 		}
 	}
 	public string miniCoins(){ //Выводим монеты в игре
-		string sProp=HEROsc.coinsSumm.ToString();
-		sProp = ( HEROsc.coinsSumm.ToString());
-		return sProp;
+		return HEROsc.coinsSumm.ToString();
 	}
 
 
@@ -398,11 +395,9 @@ public class menuGUI : MonoBehaviour {
 		float Xsp = Screen.width/100 * sizePX;
 		float Ysp = Screen.height/100 * sizePY;
 
-		float aspPX = 0;
-		
 		// This is the height as a percentage of the width for the start bar. A 300 px wide bar is
 		// about 88.6 px tall.
-		aspPX = 29.52f;
+		float aspPX = 29.52f;
 
 		float Xstart = Screen.width/2 -  Xsp; //Позиция полоски относительно центра экрана
 		float widthSP = Screen.width/3.5f;
@@ -505,10 +500,9 @@ public class menuGUI : MonoBehaviour {
 		float rectSp = rectS * 3  + ReSpace*3.25f;
 		sherer = rectSp;
 		verher = rectShop.y - (rectS + ReSpace);
-		Rect rectB = new Rect(Screen.width/2 - rectSp, rectShop.y - (rectS + ReSpace) , rectSp, rectSp);
 		// rectB is stored because menuScore and menuOptions position their contents from it on
 		// later frames. On the game scene, the options panel has no other source for rectB.
-		this.rectB = rectB;
+		rectB = new Rect(Screen.width/2 - rectSp, rectShop.y - (rectS + ReSpace) , rectSp, rectSp);
 		GUI.DrawTexture (rectB, BEST);
 
 		Rect rectOptions = new Rect (rectShop.x, rectShop.y - (rectS + ReSpace), rectS, rectS);

@@ -62,10 +62,9 @@ public class randomObject : MonoBehaviour
     //////////
     public void randomSPR()
     {
-        int nnn = -1;
         // The index is kept so reSprite can show the matching entry in listSPRWEST; both lists
         // must be the same length and listSPR must not be empty.
-        nnn = Random.Range(0, listSPR.Count);
+        int nnn = Random.Range(0, listSPR.Count);
         GetComponent<SpriteRenderer>().sprite = listSPR[nnn];
         numberSP = nnn;
         houseName = listSPR[nnn].name;
@@ -92,8 +91,7 @@ public class randomObject : MonoBehaviour
         {
             listPiples[i].GetComponent<SpriteRenderer>().enabled = false;
         }
-        int rip = Random.Range(min, max);
-        return rip;
+        return Random.Range(min, max);
     }
 
     public void svetEnabled()
