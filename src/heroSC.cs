@@ -490,7 +490,7 @@ public class heroSC : MonoBehaviour
 	
 	public void startOver ()
 	{
-		GetComponent<heroSC>().moveGo = false;
+		moveGo = false;
 		heroLife = false;
 		// The achievement fires only when the death count equals exactly 1000, not above it.
 		if (VRS.summDead == 1000)

@@ -658,7 +658,7 @@ public class menuGUI : MonoBehaviour {
 			}
 			return true;	
 		}
-		else {} return false;
+		return false;
 	}
 
 	private void CliCKSRECTAL(){

@@ -315,9 +315,9 @@ public class moveObl : MonoBehaviour
     {
         if (transform.position.y < yUper && !Upp)
         {
-            // Subtracting -2 raises the bat by 2 units per second until it reaches yUper, then Upp
-            // flips and it sinks to yDowner.
-            transform.position = new Vector3(transform.position.x - speedMoveK * 3 * Time.deltaTime, transform.position.y - -2* Time.deltaTime, transform.position.z);
+            // The bat rises 2 units per second until it reaches yUper, then Upp flips and it sinks
+            // to yDowner.
+            transform.position = new Vector3(transform.position.x - speedMoveK * 3 * Time.deltaTime, transform.position.y + 2* Time.deltaTime, transform.position.z);
         }
         if (transform.position.y >= yUper && !Upp)
         {
@@ -412,7 +412,7 @@ public class moveObl : MonoBehaviour
         
         // A new random peak height is drawn every frame, so the rise target jitters between -0.03
         // and UpCoinsBah.
-        float rip = Random.Range(0 - 0.03f, UpCoinsBah);
+        float rip = Random.Range(-0.03f, UpCoinsBah);
 
 
         #region Move On

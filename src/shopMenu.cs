@@ -94,7 +94,7 @@ public class shopMenu : MonoBehaviour {
 		float ygun0 = sw / 100 * 6 + shet * 4;
 		//Exit
 		float shetExit = sw / 100 * 5;
-		float xExit = sw / 2-GetComponent<menuGUI> ().sherer;;
+		float xExit = sw / 2-GetComponent<menuGUI> ().sherer;
 		float ysexit0 =sw / 100 * 5 + shet * 2.2f + ygun0;
 		//величина смещения
 		float smezh = ysexit0 - (ygun0 + shet1 * 2.7f);
