@@ -289,29 +289,29 @@ public class enemysSC : MonoBehaviour
 
     public void randomCar()
     {
-        int xx = Random.Range(0, 2);
+        int index = Random.Range(0, 2);
 
-        if (xx > -1)
+        if (index > -1)
         {
-            if ((carLIST[xx]) && !(carLIST[xx].GetComponent<moveObl>().enabled))
+            if ((carLIST[index]) && !(carLIST[index].GetComponent<moveObl>().enabled))
             {
-                carLIST[xx].GetComponent<moveObl>().enabled = true;
-                carLIST[xx].transform.position = new Vector3(carLIST[xx].GetComponent<moveObl>().RigtB.transform.position.x, carLIST[xx].transform.position.y, carLIST[xx].transform.position.z);
+                carLIST[index].GetComponent<moveObl>().enabled = true;
+                carLIST[index].transform.position = new Vector3(carLIST[index].GetComponent<moveObl>().RigtB.transform.position.x, carLIST[index].transform.position.y, carLIST[index].transform.position.z);
             }
         }
     }
 
     public void randomZombie(float xSmesh)
     {
-        int xx = Random.Range(0, zombieLIST.Count);
-        if (xx > -1)
+        int index = Random.Range(0, zombieLIST.Count);
+        if (index > -1)
         {
-            if ((zombieLIST[xx]))
+            if ((zombieLIST[index]))
             {
-                if ((!zombieLIST[xx].GetComponent<moveObl>().enabled)&& (!zombieLIST[xx].GetComponent<zombie>().movingSelf))
+                if ((!zombieLIST[index].GetComponent<moveObl>().enabled)&& (!zombieLIST[index].GetComponent<zombie>().movingSelf))
                 {
-                    zombieLIST[xx].GetComponent<moveObl>().enabled = true;
-                    zombieLIST[xx].transform.position = new Vector3(zombieLIST[xx].GetComponent<moveObl>().RigtB.transform.position.x + xSmesh, zombieLIST[xx].transform.position.y, zombieLIST[xx].transform.position.z);
+                    zombieLIST[index].GetComponent<moveObl>().enabled = true;
+                    zombieLIST[index].transform.position = new Vector3(zombieLIST[index].GetComponent<moveObl>().RigtB.transform.position.x + xSmesh, zombieLIST[index].transform.position.y, zombieLIST[index].transform.position.z);
                 }
                 else
                     for (int i = 0; i < zombieLIST.Count; i++)

@@ -348,10 +348,10 @@ public class menuGUI : MonoBehaviour {
 	/// </summary>
 	void morganie() {
 
-		float RRR = 0.5f;
+		float period = 0.5f;
 		if (RR <= 0) {
-			RR = RRR;
-			RR02 = RRR/2;
+			RR = period;
+			RR02 = period/2;
 		}
 		if (RR > 0) {
 			RR = RR - Time.deltaTime*1;

@@ -345,11 +345,11 @@ public class moveObl : MonoBehaviour
     }
     void yMoveCar()
     {
-        float i = Random.Range(0f,0.1f);
+        float period = Random.Range(0f,0.1f);
         if (carRR <= 0)
         {
-            carRR = i;
-            carRR2 = i / 2;
+            carRR = period;
+            carRR2 = period / 2;
 
         }
         if (carRR > 0)

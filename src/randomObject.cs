@@ -64,10 +64,10 @@ public class randomObject : MonoBehaviour
     {
         // The index is kept so reSprite can show the matching entry in listSPRWEST; both lists
         // must be the same length and listSPR must not be empty.
-        int nnn = Random.Range(0, listSPR.Count);
-        GetComponent<SpriteRenderer>().sprite = listSPR[nnn];
-        numberSP = nnn;
-        houseName = listSPR[nnn].name;
+        int spriteIndex = Random.Range(0, listSPR.Count);
+        GetComponent<SpriteRenderer>().sprite = listSPR[spriteIndex];
+        numberSP = spriteIndex;
+        houseName = listSPR[spriteIndex].name;
         // Clearing this lets the next lamp pass choose a new person for the fresh house.
         randomPipleEnam = false;
         if (!GetComponent<moveObl>().HEROsc.wester)
@@ -264,11 +264,11 @@ public class randomObject : MonoBehaviour
     #region HaosOperations
     void HaosRandom()
     {
-        float i = Random.Range(0f, 0.9f);
+        float period = Random.Range(0f, 0.9f);
         if (RR <= 0)
         {
-            RR = i;
-            RR2 = i / 2;
+            RR = period;
+            RR2 = period / 2;
 
         }
         if (RR > 0)
@@ -278,11 +278,11 @@ public class randomObject : MonoBehaviour
     }
     void noHaosRandom()
     {
-        float i = 0.5f;
+        float period = 0.5f;
         if (NOrr <= 0)
         {
-            NOrr = i;
-            NOrr02 = i / 2;
+            NOrr = period;
+            NOrr02 = period / 2;
 
         }
         if (NOrr > 0)
@@ -293,11 +293,11 @@ public class randomObject : MonoBehaviour
     void pipleRandomEnam()
     {
         // Random.Range with int arguments gives a whole number from 0 to 19.
-        float i = Random.Range(0, 20);
+        float period = Random.Range(0, 20);
         if (PLrr <= 0)
         {
-            PLrr = i;
-            PLrr02 = i / 2;
+            PLrr = period;
+            PLrr02 = period / 2;
 
         }
         if (PLrr > 0)
