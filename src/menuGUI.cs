@@ -330,7 +330,8 @@ public class menuGUI : MonoBehaviour {
 			if(HEROsc.selfPAUSE == 0){
 				morganie ();
 				// Setting timeScale to 0 freezes Time.deltaTime, so morganie's countdown also
-				// stops while paused. It is restored to 1 only by RestartLevel, not on resume.
+				// stops while paused. heroSC's speed bands set it again every Update, so it holds
+				// only while this overlay is drawn.
 				Time.timeScale = 0f;
 				GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), Podlogka);
 				Rect rectPa = new Rect(Screen.width/2 - heightB *3.5f, Screen.height/2 - heightB*7.5f/3f, heightB *3.5f *2f, heightB*3.5f/2f);
